@@ -1,0 +1,61 @@
+using System.Runtime.CompilerServices;
+
+using UnityEngine;
+
+namespace Calviren.Platform.GameCore
+{
+    /// <summary>
+    /// Game Core specific implementation of PlatformLogger.
+    /// </summary>
+    public class GameCoreLogger : PlatformLogger
+    {
+        /// <summary>
+        /// This is the single shared Game Core logger, tagged "GAMECORE", created on first use.
+        /// Object here resolves to UnityEngine.Object, not System.Object.
+        /// </summary>
+        private static GameCoreLogger Instance { get; } = new GameCoreLogger("GAMECORE");
+
+        /// <summary>
+        /// Logs a verbose message.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.AggressiveInlining)]
+        public static void LogVerbose(string msg, Domain? domain = null, Object ctx = null)
+        {
+            // Every static method forwards to the shared instance with a fixed level. domain and
+            // ctx are passed through unchanged.
+            Instance.Log(LogLevel.Verbose, msg, domain, ctx);
+        }
+
+        /// <summary>
+        /// Logs an info message.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.AggressiveInlining)]
+        public static void LogInfo(string msg, Domain? domain = null, Object ctx = null)
+        {
+            Instance.Log(LogLevel.Info, msg, domain, ctx);
+        }
+
+        /// <summary>
+        /// Logs a warning message.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.AggressiveInlining)]
+        public static void LogWarn(string msg, Domain? domain = null, Object ctx = null)
+        {
+            Instance.Log(LogLevel.Warn, msg, domain, ctx);
+        }
+
+        /// <summary>
+        /// Logs an error message.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.AggressiveInlining)]
+        public static void LogError(string msg, Domain? domain = null, Object ctx = null)
+        {
+            Instance.Log(LogLevel.Error, msg, domain, ctx);
+        }
+
+        /// <inheritdoc />
+        private GameCoreLogger(string platformName) : base(platformName)
+        {
+        }
+    }
+}

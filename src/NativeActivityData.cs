@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace Calviren.Platform
+{
+    /// <summary>
+    /// Base data type for native activity (rich presence) definitions.
+    /// </summary>
+    public abstract class NativeActivityData : ScriptableObject, INativeActivityData
+    {
+    }
+}
