@@ -47,5 +47,20 @@ namespace Calviren.Platform
 		/// Compared against cached progress, and reaching it marks the achievement complete.
 		/// </summary>
 		public int MaxProgress => _maxProgress;
+
+		/// <inheritdoc cref="IAchievementDefinition.GetNativeData{T}"/>
+		public T GetNativeData<T>() where T : INativeAchievementData => FindSubAsset<T>();
+
+		T IAchievementExportDefinition.GetNativeData<T>() => FindSubAsset<T>();
+
+		private T FindSubAsset<T>()
+		{
+			foreach (var subAsset in SubAssets)
+			{
+				if (subAsset is T result) return result;
+			}
+
+			return default;
+		}
 	}
 }

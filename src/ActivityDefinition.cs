@@ -35,5 +35,16 @@ namespace Calviren.Platform
 		public System.Collections.Generic.IReadOnlyList<string> DynamicTitleKeys => _dynamicTitleKeys;
 		public string DetailsKey => _detailsKey;
 		public System.Collections.Generic.IReadOnlyList<string> DynamicDetailsKeys => _dynamicDetailsKeys;
+
+		/// <inheritdoc cref="IActivityDefinition.GetNativeData{T}"/>
+		public T GetNativeData<T>() where T : INativeActivityData
+		{
+			foreach (var subAsset in SubAssets)
+			{
+				if (subAsset is T result) return result;
+			}
+
+			return default;
+		}
 	}
 }

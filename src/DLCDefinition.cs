@@ -10,5 +10,16 @@ namespace Calviren.Platform
     {
         /// <inheritdoc cref="IDLCDefinition.Name"/>
         public string Name => name;
+
+        /// <inheritdoc cref="IDLCDefinition.GetNativeData{T}"/>
+        public T GetNativeData<T>() where T : INativeDLCData
+        {
+            foreach (var subAsset in SubAssets)
+            {
+                if (subAsset is T result) return result;
+            }
+
+            return default;
+        }
     }
 }

@@ -1,6 +1,4 @@
 using UnityEngine;
-using UnityEngine.InputSystem.DualShock;
-using UnityEngine.InputSystem.Utilities;
 
 namespace Calviren.Platform
 {

@@ -1,5 +1,3 @@
-using Calviren.Core.FileSystem;
-
 namespace Calviren.Platform {
     /// <summary>
     /// An add-on present locally, adding where its files live to the name from IMod.

@@ -66,7 +66,7 @@ namespace Calviren.Platform {
         /// <summary>
         /// Maps back to a Unity system language. This is lossy: regional variants fold into their
         /// base language. English_UK gives English, French_Canada gives French, and Spanish_LatAm
-        /// gives Spanish. Portuguese_Portugal gives English, not Portuguese. A round trip through
+        /// gives Spanish, and Portuguese_Portugal gives Portuguese. A round trip through
         /// FromUnityLanguage therefore does not always return the input: Portuguese_Brazil
         /// survives, and English_UK comes back as English. Languages with no arm here, such as
         /// Albanian or Welsh, fall to English instead of throwing. That differs from
@@ -107,7 +107,7 @@ namespace Calviren.Platform {
                 PlatformLanguage.Norwegian => UnityEngine.SystemLanguage.Norwegian,
                 PlatformLanguage.Polish => UnityEngine.SystemLanguage.Polish,
                 PlatformLanguage.Portuguese_Brazil => UnityEngine.SystemLanguage.Portuguese,
-                PlatformLanguage.Portuguese_Portugal => UnityEngine.SystemLanguage.English,
+                PlatformLanguage.Portuguese_Portugal => UnityEngine.SystemLanguage.Portuguese,
                 PlatformLanguage.Romanian => UnityEngine.SystemLanguage.Romanian,
                 PlatformLanguage.Russian => UnityEngine.SystemLanguage.Russian,
                 PlatformLanguage.Slovak => UnityEngine.SystemLanguage.Slovak,

@@ -103,6 +103,7 @@ namespace Calviren.Platform
             _localUserToInputUser = new Dictionary<LocalUserID, InputUser>(4);
             _nativeUserToNetworkTokenScopes = new Dictionary<NativeUserID, List<CallbackNetworkTokenScope>>();
             _all = new List<ILocalUser>(8);
+            _primaryUser = null;
             _localIDCounter = 0;
             Initialized = true;
             return default;
@@ -155,8 +156,9 @@ namespace Calviren.Platform
         }
 
         /// <summary>
-        /// Same as GetLocalUser but without the local id route; a resolved user that is not a
-        /// native user also throws.
+        /// Same as GetLocalUser but without the local id route. A primary user that is not a native
+        /// user gives null, so the platform answers the call itself, unless the settings'
+        /// ThrowOnNonNativeUserInCalls asks for a throw.
         /// </summary>
         public INativeLocalUser GetNativeLocalUser(in NativeLocalUserKey key)
         {
@@ -164,6 +166,7 @@ namespace Calviren.Platform
             if (key.User != null) user = key.User;
             else if (key.Primary) user = _primaryUser as INativeLocalUser;
             else if (key.NativeID is {Valid: true} && _nativeToLocalUserID!.TryGetValue(key.NativeID, out LocalUserID id)) user = GetLocalUser(id) as INativeLocalUser;
+            if (user == null && key.Primary && _primaryUser != null && !_settings.ThrowOnNonNativeUserInCalls) return null;
             if (user == null) throw new ArgumentException($"Failed to resolve user with key {key}", nameof(key));
             return user;
         }
@@ -263,14 +266,14 @@ namespace Calviren.Platform
         public virtual UniTask<bool> RequestPrivilege(RequestPrivilegeParams parameters, CancellationToken cancellationToken = default) => UniTask.FromResult(true);
 
         /// <summary>
-        /// Disposing twice is harmless: the second Remove finds nothing and the list is already
-        /// empty, so revoke runs only once.
+        /// Disposing twice is harmless: the second Remove finds nothing and returns, so revoke runs
+        /// only once.
         /// </summary>
         private void OnNetworkTokenScopeDisposed(CallbackNetworkTokenScope scope)
         {
             if (_nativeUserToNetworkTokenScopes!.TryGetValue(scope.NativeUserID, out List<CallbackNetworkTokenScope> scopes))
             {
-                scopes.Remove(scope);
+                if (!scopes.Remove(scope)) return;
                 if (scopes.Count == 0)
                 {
                     // Revoke resolves the user again by native id and throws if that user is no

@@ -36,7 +36,7 @@ namespace Calviren.Platform
             _isPaused = !Application.isPlaying;
             // Pause outranks focus: a paused process is Suspended whatever its focus.
             _processState = _isPaused ? ProcessState.Suspended
-                : (_hasFocus ? ProcessState.Foreground : ProcessState.Backgrounded);
+                : (_hasFocus ? ProcessState.Focused : ProcessState.Unfocused);
         }
 
         private void OnApplicationFocus(bool hasFocus)
@@ -44,11 +44,11 @@ namespace Calviren.Platform
             PlatformLogger.LogInfo($"OnApplicationFocus({hasFocus})", Domain.Platform);
             
             _hasFocus = hasFocus;
-            // While paused, focus changes are stored but do not change state; they take effect on
-            // the next focus event after resuming.
+            // While paused, focus changes are stored but do not change state; they take effect when
+            // the process resumes.
             if (!_isPaused)
             {
-                ProcessState = _hasFocus ? ProcessState.Foreground : ProcessState.Backgrounded;
+                ProcessState = _hasFocus ? ProcessState.Focused : ProcessState.Unfocused;
             }
         }
 
@@ -56,11 +56,17 @@ namespace Calviren.Platform
         private bool _isPaused;
 
         /// <summary>
-        /// Runs on every pause callback, including unpause, so state passes through Suspending to
-        /// Suspended even when isPaused is false.
+        /// Runs on every pause callback: a pause passes through Suspending to Suspended, while an
+        /// unpause returns to the focus last seen.
         /// </summary>
         private async UniTask OnSuspendAsync(CancellationToken cancellationToken)
         {
+            if (!_isPaused)
+            {
+                ProcessState = _hasFocus ? ProcessState.Focused : ProcessState.Unfocused;
+                return;
+            }
+
             ProcessState = ProcessState.Suspending;
             
             // Only do these steps if we actually paused

@@ -40,7 +40,7 @@ namespace Calviren.Platform.Discord
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public static void LogWarn(string msg, Domain? domain = null, Object ctx = null)
         {
-            Instance.Log(LogLevel.Warn, msg, domain, ctx);
+            Instance.Log(LogLevel.Warning, msg, domain, ctx);
         }
 
         /// <summary>

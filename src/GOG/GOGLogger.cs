@@ -42,7 +42,7 @@ namespace Calviren.Platform.GOG
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public static void LogWarn(string msg, Domain? domain = null, Object ctx = null)
         {
-            Instance.Log(LogLevel.Warn, msg, domain, ctx);
+            Instance.Log(LogLevel.Warning, msg, domain, ctx);
         }
 
         /// <summary>

@@ -41,7 +41,7 @@ namespace Calviren.Platform.GameCore
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public static void LogWarn(string msg, Domain? domain = null, Object ctx = null)
         {
-            Instance.Log(LogLevel.Warn, msg, domain, ctx);
+            Instance.Log(LogLevel.Warning, msg, domain, ctx);
         }
 
         /// <summary>

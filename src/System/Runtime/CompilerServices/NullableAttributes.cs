@@ -8,6 +8,8 @@ namespace System.Runtime.CompilerServices
         global::System.AttributeTargets.ReturnValue, AllowMultiple = false, Inherited = false)]
     internal sealed partial class NullableAttribute : global::System.Attribute
     {
+        public readonly byte[] NullableFlags;
+
         /// <summary>Initializes the attribute with a single nullable flag.</summary>
         public NullableAttribute(byte s)
         {
@@ -33,6 +35,8 @@ namespace System.Runtime.CompilerServices
         AllowMultiple = false, Inherited = false)]
     internal sealed partial class NullableContextAttribute : global::System.Attribute
     {
+        public readonly byte Flag;
+
         /// <summary>Initializes the attribute with a nullable flag value.</summary>
         public NullableContextAttribute(byte s)
         {

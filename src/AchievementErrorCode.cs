@@ -1,0 +1,9 @@
+namespace Calviren.Platform
+{
+	/// <summary>
+	/// Reasons an achievement operation can fail.
+	/// </summary>
+	public enum AchievementErrorCode
+	{
+	}
+}

@@ -1,0 +1,13 @@
+namespace Calviren.Core
+{
+	/// <summary>
+	/// Severity of a log message.
+	/// </summary>
+	public enum LogLevel
+	{
+		Verbose,
+		Info,
+		Warning,
+		Error
+	}
+}

@@ -1,0 +1,9 @@
+namespace Calviren.Platform
+{
+	/// <summary>
+	/// Marks per-platform data of an activity definition.
+	/// </summary>
+	public interface INativeActivityData
+	{
+	}
+}

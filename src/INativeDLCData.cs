@@ -1,0 +1,9 @@
+namespace Calviren.Platform
+{
+	/// <summary>
+	/// Marks per-platform data of a DLC definition.
+	/// </summary>
+	public interface INativeDLCData
+	{
+	}
+}

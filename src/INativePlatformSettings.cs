@@ -1,0 +1,9 @@
+namespace Calviren.Platform
+{
+	/// <summary>
+	/// Marks per-platform settings held by PlatformSettings.
+	/// </summary>
+	public interface INativePlatformSettings
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace Calviren.Platform
+{
+	/// <summary>
+	/// Marks Steam rich presence data of an activity.
+	/// </summary>
+	public interface ISteamActivityData : INativeActivityData
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace Calviren.Platform
+{
+	/// <summary>
+	/// Reasons a mod operation can fail.
+	/// </summary>
+	public enum ModErrorCode
+	{
+	}
+}
