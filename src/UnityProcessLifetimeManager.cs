@@ -69,8 +69,7 @@ namespace Calviren.Platform
 
             ProcessState = ProcessState.Suspending;
             
-            // Only do these steps if we actually paused
-            if (_isPaused && OnWillSuspend != null)
+            if (OnWillSuspend != null)
             {
                 // Listeners append their tasks to the pooled list; all are awaited before
                 // Suspended is set. The list returns to the pool when the scope ends.
