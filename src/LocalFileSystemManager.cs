@@ -324,9 +324,23 @@ namespace Calviren.Platform
             try
             {
                 var path = new FileSystemPath(String.Empty, forUser, slot);
-                // Deleting slot 0 in Simple mode removes persistentDataPath recursively, including
-                // the cache and user roots.
-                Directory.Delete(ResolvePath(path), recursive:true);
+                string resolvedPath = ResolvePath(path);
+                // Slot 0 in Simple mode shares persistentDataPath with the user and cache roots, so
+                // only the entries beside those roots are deleted.
+                if (_settings.SaveSlotConfiguration == SaveSlotConfiguration.Simple && slot == 0)
+                {
+                    foreach (string entry in Directory.EnumerateFileSystemEntries(resolvedPath))
+                    {
+                        string name = Path.GetFileName(entry);
+                        if (name == UserDirectoryName || name == CacheDirectoryName) continue;
+                        if (Directory.Exists(entry)) Directory.Delete(entry, recursive:true);
+                        else File.Delete(entry);
+                    }
+                }
+                else
+                {
+                    Directory.Delete(resolvedPath, recursive:true);
+                }
             }
             catch (DirectoryNotFoundException) { }
             

@@ -142,6 +142,16 @@ namespace Calviren.Platform.Tests
             Assert.True(fs.TryGetFileSystemPath(Path.Combine(persistent, "save.txt"), out FileSystemPath back));
             Assert.Equal((StorageLocationInternal.User, "save.txt", 0), (back.Location, back.Path, back.Slot));
             Assert.True(await fs.SlotExists(0, NativeLocalUserKey.PrimaryUser));
+
+            // Deleting slot 0 leaves the other slots and the cache in the shared folder.
+            await fs.WriteText(FileSystemPath.ForPrimaryUser("maps/a.txt"), "map");
+            await fs.DeleteSlot(0, NativeLocalUserKey.PrimaryUser);
+            Assert.False(File.Exists(Path.Combine(persistent, "save.txt")));
+            Assert.False(Directory.Exists(Path.Combine(persistent, "maps")));
+            Assert.Equal("second", await fs.LoadText(FileSystemPath.ForPrimaryUser("save.txt", 1)));
+            found.Clear();
+            await fs.GetFiles(new FileSystemPath("", LocalStorageLocation.Cache), found);
+            Assert.Equal(new[] { "c.txt" }, found.Select(p => p.Path));
         }
 
         [Fact]
