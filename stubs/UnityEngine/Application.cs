@@ -8,21 +8,16 @@ using System.Reflection;
 namespace UnityEngine
 {
     /// <summary>
-    /// The host's configuration: the names and paths are settable and default as a Linux player's do.
+    /// The host's configuration: the paths are settable, and they and the names default as a Linux player's do.
     /// </summary>
     public static class Application
     {
-        private static string _productName;
         private static string _persistentDataPath;
         private static string _temporaryCachePath;
 
-        public static string companyName { get; set; } = "DefaultCompany";
+        public static string companyName => "DefaultCompany";
 
-        public static string productName
-        {
-            get => _productName ?? Assembly.GetEntryAssembly()?.GetName().Name ?? string.Empty;
-            set => _productName = value;
-        }
+        public static string productName => Assembly.GetEntryAssembly()?.GetName().Name ?? string.Empty;
 
         public static string persistentDataPath
         {
