@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Threading;
 using Cysharp.Threading.Tasks;
@@ -314,9 +315,15 @@ namespace Calviren.Platform
         public UniTask<bool> SlotExists(int slot, NativeLocalUserKey forUser, CancellationToken cancellationToken = default)
         {
             var path = new FileSystemPath(String.Empty, forUser, slot);
-            // Only a directory counts. In Simple mode slot 0 is persistentDataPath, so it exists
-            // whenever that folder exists.
-            return UniTask.FromResult(Directory.Exists(ResolvePath(path)));
+            string resolvedPath = ResolvePath(path);
+            // Only a directory counts. In Simple mode slot 0 is persistentDataPath, which always
+            // exists, so that slot exists once it holds an entry beside the user and cache roots.
+            if (_settings.SaveSlotConfiguration == SaveSlotConfiguration.Simple && slot == 0)
+            {
+                return UniTask.FromResult(Directory.Exists(resolvedPath) && Directory.EnumerateFileSystemEntries(resolvedPath)
+                    .Any(entry => Path.GetFileName(entry) is not (UserDirectoryName or CacheDirectoryName)));
+            }
+            return UniTask.FromResult(Directory.Exists(resolvedPath));
         }
 
         public UniTask DeleteSlot(int slot, NativeLocalUserKey forUser, CancellationToken cancellationToken = default)

@@ -79,6 +79,7 @@ namespace Calviren.Platform {
                 PlatformLanguage.Basque => UnityEngine.SystemLanguage.Basque,
                 PlatformLanguage.Belarusian => UnityEngine.SystemLanguage.Belarusian,
                 PlatformLanguage.Bulgarian => UnityEngine.SystemLanguage.Bulgarian,
+                PlatformLanguage.Catalan => UnityEngine.SystemLanguage.Catalan,
                 PlatformLanguage.Chinese_Simplified => UnityEngine.SystemLanguage.ChineseSimplified,
                 PlatformLanguage.Chinese_Traditional => UnityEngine.SystemLanguage.ChineseTraditional,
                 PlatformLanguage.Croatian => UnityEngine.SystemLanguage.SerboCroatian,

@@ -203,11 +203,11 @@ namespace Calviren.Platform
         /// </summary>
         protected void RegisterLocalUser(ILocalUser localUser)
         {
-            if (GetLocalUser(localUser.LocalID) != null) throw new ArgumentException(nameof(localUser), "Tried to register same user twice.");
+            if (GetLocalUser(localUser.LocalID) != null) throw new ArgumentException("Tried to register same user twice.", nameof(localUser));
 
             if (localUser.IsPrimary)
             {
-                if (_primaryUser != null) throw new ArgumentException(nameof(localUser), "Tried to set new primary user before unregistering last one.");
+                if (_primaryUser != null) throw new ArgumentException("Tried to set new primary user before unregistering last one.", nameof(localUser));
                 _primaryUser = localUser;
             }
 
@@ -224,7 +224,7 @@ namespace Calviren.Platform
         /// </summary>
         protected void UnregisterLocalUser(ILocalUser localUser)
         {
-            if (GetLocalUser(localUser.LocalID) == null) throw new ArgumentException(nameof(localUser), "Tried to unregister unregistered user.");
+            if (GetLocalUser(localUser.LocalID) == null) throw new ArgumentException("Tried to unregister unregistered user.", nameof(localUser));
 
             if (localUser is INativeLocalUser native && _nativeUserToNetworkTokenScopes!.TryGetValue(native.NativeID, out List<CallbackNetworkTokenScope> scopes))
             {

@@ -123,6 +123,7 @@ namespace Calviren.Platform.Tests
         public async Task SimpleModeKeepsSlotZeroInThePersistentDataFolder()
         {
             LocalFileSystemManager fs = await Open(SaveSlotConfiguration.Simple);
+            Assert.False(await fs.SlotExists(0, NativeLocalUserKey.PrimaryUser));
             await fs.WriteText(FileSystemPath.ForPrimaryUser("save.txt"), "simple");
             await fs.WriteText(FileSystemPath.ForPrimaryUser("save.txt", 1), "second");
             await fs.WriteText(new FileSystemPath("c.txt", LocalStorageLocation.Cache), "cache");

@@ -18,6 +18,7 @@ namespace Calviren.Platform.Tests
             Assert.Equal(PlatformLanguage.English, PlatformLanguageUtility.FromUnityLanguage(SystemLanguage.Unknown));
             Assert.Equal(SystemLanguage.SerboCroatian, PlatformLanguageUtility.ToUnityLanguage(PlatformLanguage.Croatian));
             Assert.Equal(SystemLanguage.English, PlatformLanguageUtility.ToUnityLanguage(PlatformLanguage.Welsh));
+            Assert.Equal(SystemLanguage.Catalan, PlatformLanguageUtility.ToUnityLanguage(PlatformLanguage.Catalan));
             Assert.Equal(PlatformLanguage.Portuguese_Portugal, PlatformLanguageUtility.TryParseFromISOCode("pt"));
             Assert.Null(PlatformLanguageUtility.TryParseFromISOCode("de-AT"));
             Assert.Throws<ArgumentException>(() => PlatformLanguageUtility.TryParseFromISOCode(""));
