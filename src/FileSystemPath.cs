@@ -23,7 +23,7 @@ namespace Calviren.Platform
         /// </summary>
         /// <param name="relativePath">Path within the primary user's local data folder.</param>
         /// <param name="saveSlot">File or directory are relative to this slot within the user's local data.</param>
-        public static FileSystemPath ForPrimaryUser(string relativePath, int saveSlot = 0) => new(relativePath, NativeLocalUserKey.PrimaryUser, saveSlot);
+        public static FileSystemPath ForPrimaryUser(string relativePath, int saveSlot = PlatformConstants.DEFAULT_SAVE_SLOT) => new(relativePath, NativeLocalUserKey.PrimaryUser, saveSlot);
 
         /// <summary>
         /// Creates a new <see cref="FileSystemPath"/> in the same storage location as an existing
@@ -60,7 +60,7 @@ namespace Calviren.Platform
             Location = StorageLocationInternal.Absolute;
             User = default(NativeLocalUserKey);
             // Absolute paths have no user or slot, so -1 marks the slot as not applicable.
-            Slot = -1;
+            Slot = PlatformConstants.INVALID_SAVE_SLOT;
         }
 
         /// <summary>
@@ -69,7 +69,7 @@ namespace Calviren.Platform
         /// </summary>
         /// <param name="relativePath">Path within a virtual file system location.</param>
         /// <param name="location">Cache or temporary location.</param>
-        public FileSystemPath(string relativePath, LocalStorageLocation location) : this(relativePath, location.ToInternal(), default(NativeLocalUserKey), -1)
+        public FileSystemPath(string relativePath, LocalStorageLocation location) : this(relativePath, location.ToInternal(), default(NativeLocalUserKey), PlatformConstants.INVALID_SAVE_SLOT)
         {
         }
 

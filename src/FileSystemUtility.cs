@@ -42,7 +42,7 @@ namespace Calviren.Platform
             }
             else
             {
-                saveSlot = -1;
+                saveSlot = PlatformConstants.INVALID_SAVE_SLOT;
                 return false;
             }
         }

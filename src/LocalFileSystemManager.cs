@@ -169,7 +169,7 @@ namespace Calviren.Platform
             // "[User]" and "[Cache]" roots, so those entries are filtered out.
             bool hideVirtualDirectories = _settings.SaveSlotConfiguration == SaveSlotConfiguration.Simple
                                           && systemPath.Location == StorageLocationInternal.User
-                                          && systemPath.Slot == 0;
+                                          && systemPath.Slot == PlatformConstants.DEFAULT_SAVE_SLOT;
 
             foreach (string found in (files ? SystemIOUtility.GetFiles(resolvedPath, searchPattern, options) : SystemIOUtility.GetSubdirectories(resolvedPath, searchPattern, options)))
             {
@@ -247,7 +247,7 @@ namespace Calviren.Platform
             {
                 // This branch uses the raw persistentDataPath rather than the normalized one, so
                 // relative paths come out in the platform's separator style.
-                systemPath = new FileSystemPath(Path.GetRelativePath(Application.persistentDataPath, absolutePath), NativeLocalUserKey.PrimaryUser, 0);
+                systemPath = new FileSystemPath(Path.GetRelativePath(Application.persistentDataPath, absolutePath), NativeLocalUserKey.PrimaryUser, PlatformConstants.DEFAULT_SAVE_SLOT);
                 return true;
             }
 
@@ -293,7 +293,7 @@ namespace Calviren.Platform
                 
                 // Handle simple save strategy where slot 0 is backed by files on disk rather
                 // than a directory.
-                if (_settings.SaveSlotConfiguration == SaveSlotConfiguration.Simple && systemPath.Slot == 0)
+                if (_settings.SaveSlotConfiguration == SaveSlotConfiguration.Simple && systemPath.Slot == PlatformConstants.DEFAULT_SAVE_SLOT)
                 {
                     rootPath = Application.persistentDataPath;
                 }
@@ -318,7 +318,7 @@ namespace Calviren.Platform
             string resolvedPath = ResolvePath(path);
             // Only a directory counts. In Simple mode slot 0 is persistentDataPath, which always
             // exists, so that slot exists once it holds an entry beside the user and cache roots.
-            if (_settings.SaveSlotConfiguration == SaveSlotConfiguration.Simple && slot == 0)
+            if (_settings.SaveSlotConfiguration == SaveSlotConfiguration.Simple && slot == PlatformConstants.DEFAULT_SAVE_SLOT)
             {
                 return UniTask.FromResult(Directory.Exists(resolvedPath) && Directory.EnumerateFileSystemEntries(resolvedPath)
                     .Any(entry => Path.GetFileName(entry) is not (UserDirectoryName or CacheDirectoryName)));
@@ -334,7 +334,7 @@ namespace Calviren.Platform
                 string resolvedPath = ResolvePath(path);
                 // Slot 0 in Simple mode shares persistentDataPath with the user and cache roots, so
                 // only the entries beside those roots are deleted.
-                if (_settings.SaveSlotConfiguration == SaveSlotConfiguration.Simple && slot == 0)
+                if (_settings.SaveSlotConfiguration == SaveSlotConfiguration.Simple && slot == PlatformConstants.DEFAULT_SAVE_SLOT)
                 {
                     foreach (string entry in Directory.EnumerateFileSystemEntries(resolvedPath))
                     {

@@ -52,7 +52,7 @@ namespace Calviren.Platform
 		/// Clamped to a minimum of 3145728 bytes (3 MiB). A stored value of 0 or 1000000 reads as
 		/// 3145728, while 8388608 is returned unchanged.
 		/// </summary>
-		public ulong SlotByteSize { get { return _defaultSlotByteSize < 3145728ul ? 3145728ul : _defaultSlotByteSize; } }
+		public ulong SlotByteSize { get { return _defaultSlotByteSize < PS5Constants.MINIMUM_SIZE ? PS5Constants.MINIMUM_SIZE : _defaultSlotByteSize; } }
 		public bool UseSystemUI => _useSystemUI;
 
 		private int NrPreReservedSlots => _predefinedSlots.Length;
@@ -68,11 +68,11 @@ namespace Calviren.Platform
 		[Tooltip("The name of the mount. Must be unique. ")]
 		[SerializeField] private string _name = "settings";
 		[Tooltip("The Slot number to modify or create")]
-		[SerializeField] private int _slot = -1;
+		[SerializeField] private int _slot = PlatformConstants.INVALID_SAVE_SLOT;
 
 		[Tooltip("The size of the mount, minimum size will always be BLOCKS_MIN * BLOCK_SIZE (3145728)")]
 		[UnityEngine.Serialization.FormerlySerializedAs("sizeInBytes")]
-		[SerializeField] private ulong _sizeInBytes = 3145728ul;
+		[SerializeField] private ulong _sizeInBytes = PS5Constants.MINIMUM_SIZE;
 
 		[SerializeField] private bool _deletable = true;
 
@@ -81,7 +81,7 @@ namespace Calviren.Platform
 		/// Same 3145728-byte floor as SlotByteSize, applied on read, so the stored value may be
 		/// smaller than what callers get.
 		/// </summary>
-		public ulong SizeInBytes => _sizeInBytes < 3145728ul ? 3145728ul : _sizeInBytes;
+		public ulong SizeInBytes => _sizeInBytes < PS5Constants.MINIMUM_SIZE ? PS5Constants.MINIMUM_SIZE : _sizeInBytes;
 		public bool Deletable => _deletable;
 		public int Slot => _slot;
 	}
