@@ -92,7 +92,7 @@ namespace Calviren.Platform
         public override UniTask ChangeUserName(LocalUserKey key, string name, CancellationToken cancellationToken = default)
         {
             // Empty or whitespace-only names are rejected before any change.
-            if (string.IsNullOrWhiteSpace(name)) throw new System.ArgumentException(nameof(name));
+            if (string.IsNullOrWhiteSpace(name)) throw new ArgumentException(nameof(name));
             // Assumes every user here was made by CreateNewLocalUser; a key that fails to resolve
             // throws from GetLocalUser.
             LocalUser user = (LocalUser) GetLocalUser(key);

@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics.CodeAnalysis;
 using System.Text;
 
 namespace Calviren.Platform
@@ -25,9 +24,5 @@ namespace Calviren.Platform
             s.Append('}');
             return s.ToString();
         }
-
-        protected override bool PrintMembers(StringBuilder builder) => base.PrintMembers(builder);
-        public override int GetHashCode() => base.GetHashCode();
-        public virtual bool Equals(NativeAchievementID? other) => ReferenceEquals(this, other) || base.Equals(other);
     }
 }

@@ -131,7 +131,7 @@ namespace Calviren.Platform
         /// <summary>
         /// Throws if read before Initialize or after Dispose, since the list is null then.
         /// </summary>
-        public System.Collections.Generic.IReadOnlyList<ILocalUser> All => _all!;
+        public IReadOnlyList<ILocalUser> All => _all!;
 
         protected ILocalUser? GetLocalUser(LocalUserID localUserID)
         {
@@ -362,7 +362,7 @@ namespace Calviren.Platform
         public virtual bool SupportsFeature(PlatformFeature feature) => false;
 
         public virtual UniTask ChangeUserName(LocalUserKey key, string name, CancellationToken cancellationToken = default)
-            => throw new System.NotSupportedException();
+            => throw new NotSupportedException();
 
         public virtual UniTask MaskProfanity(
             IEnumerable<string> originalStrings,
@@ -380,7 +380,7 @@ namespace Calviren.Platform
         public virtual UniTask<string> ShowVirtualKeyboard(
             VirtualKeyboardArgs arguments,
             CancellationToken cancellationToken = default
-        ) => throw new System.NotSupportedException();
+        ) => throw new NotSupportedException();
 
         ILocalUser IPlatformManager.GetLocalUser(in LocalUserKey key) => GetLocalUser(key);
         INativeLocalUser IPlatformManager.GetNativeLocalUser(in NativeLocalUserKey key) => GetNativeLocalUser(key);

@@ -107,7 +107,7 @@ namespace Calviren.Platform
         /// </summary>
         public static implicit operator LocalUserKey(LocalUserID localID) => new(localID);
         public static implicit operator LocalUserKey(NativeUserID nativeID) => new(nativeID);
-        public static implicit operator LocalUserKey(LocalUser user) => new((ILocalUser)user);
+        public static implicit operator LocalUserKey(LocalUser user) => new(user);
         
         /// <summary>
         /// The checks run in precedence order: user, then primary, then local ID, then native ID. A
@@ -178,7 +178,7 @@ namespace Calviren.Platform
         }
 
         public static implicit operator NativeLocalUserKey(NativeUserID nativeID) => new(nativeID);
-        public static implicit operator NativeLocalUserKey(NativeLocalUser user) => new((INativeLocalUser)user);
+        public static implicit operator NativeLocalUserKey(NativeLocalUser user) => new(user);
         
         public override string ToString()
         {
