@@ -100,8 +100,8 @@ namespace Calviren.Platform
 		/// </summary>
 		private Dictionary<string, CachedState> GetCacheForUser(in NativeLocalUserKey userKey)
 		{
-			LocalUserID localIndex = this._platformManager.GetNativeLocalUser(userKey).LocalID;
-			if (!this._localUserToAchievementCache.TryGetValue(localIndex, out var achievementProgress))
+			LocalUserID localUserID = this._platformManager.GetNativeLocalUser(userKey).LocalID;
+			if (!this._localUserToAchievementCache.TryGetValue(localUserID, out var achievementProgress))
 			{
 				achievementProgress = new Dictionary<string, CachedState>(All.Count);
 				foreach (IAchievementDefinition achievement in All)
@@ -110,7 +110,7 @@ namespace Calviren.Platform
 					achievementProgress[achievement.Name] = default;
 				}
 
-				this._localUserToAchievementCache[localIndex] = achievementProgress;
+				this._localUserToAchievementCache[localUserID] = achievementProgress;
 			}
 
 			return achievementProgress;

@@ -11,19 +11,19 @@ namespace System.Runtime.CompilerServices
         public readonly byte[] NullableFlags;
 
         /// <summary>Initializes the attribute with a single nullable flag.</summary>
-        public NullableAttribute(byte s)
+        public NullableAttribute(byte flag)
         {
             // Wraps the single flag in a one-element array so NullableFlags always holds an array,
             // whichever constructor was used.
-            NullableFlags = new[] {s};
+            NullableFlags = new[] {flag};
         }
 
         /// <summary>Initializes the attribute with nullable flags.</summary>
-        public NullableAttribute(byte[] s)
+        public NullableAttribute(byte[] flags)
         {
             // Stores the caller's array as given; a later change to that array shows through
             // NullableFlags.
-            NullableFlags = s;
+            NullableFlags = flags;
         }
     }
 
@@ -38,11 +38,11 @@ namespace System.Runtime.CompilerServices
         public readonly byte Flag;
 
         /// <summary>Initializes the attribute with a nullable flag value.</summary>
-        public NullableContextAttribute(byte s)
+        public NullableContextAttribute(byte flag)
         {
             // One byte applies a single nullability setting across the whole annotated class,
             // struct, interface, delegate or method.
-            Flag = s;
+            Flag = flag;
         }
     }
 }
